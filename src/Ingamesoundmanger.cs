@@ -141,7 +141,7 @@ public class Ingamesoundmanger : MonoBehaviour
     {
         if (_thissource[7])
         {
-            _thissource[7].clip = _clips[11];
+            _thissource[7].clip = _clips[12];
             _thissource[7].loop = false;
             _thissource[7].Play();
         }

@@ -99,7 +99,10 @@ public class Levelcomplete : MonoBehaviour
             AdsManager.Instance.SetStatusWithDelay(ReachedPage.LevelComplete, AdsManager.Instance.levelCompleteAdDelay, 0);
         }
         if (PlayGameServicesHandler.Instance)
+        {
             PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(long.Parse(PlayerPrefs.GetInt(Menupage.Totalcashavailable).ToString()), null);
+            CheckAch_Unlock();
+        }
     }
 
     private void Showratepopup()
