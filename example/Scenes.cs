@@ -360,7 +360,7 @@ public static class Scenes
 		flyer._charanim = player.AddComponent<Animator>();
 		player.AddComponent<Animationevents>();
 		flyer._wingobjs = Wings(player);
-		flyer._Parachuteobj = Make("Parachute", player, true, 0, 2, 0);
+		flyer._Parachuteobj = Make("Canopy", player, true, 0, 2, 0);
 		flyer._Parachuteobj.transform.localScale = Vector3.zero;
 		flyer._Directionobj = Make("Direction", player);
 		flyer._fpscamview = Make("Head", player, true, 0, 0.5f, 0.5f);

@@ -60,4 +60,5 @@ public static class Play
 	public static T Get<T>(string name) { return Engine.Objects.Last(o => o && o.name == name).GetComponent<T>(); }
 	public static string Text(string name) { return Get<UnityEngine.UI.Text>(name).text; }
 	public static bool Active(string name) { return Find(name); }
+	public static void Near(Vector3 expected, Vector3 actual) { Assert.InRange(Vector3.Distance(expected, actual), 0, 0.01f); }
 }
