@@ -114,7 +114,7 @@ public class Ingamesoundmanger : MonoBehaviour
             _Prevsoundindex = Number;
             if (_Playersoundindex != _Prevsoundindex)
             {
-                _Prevsoundindex = _Playersoundindex;
+                _Playersoundindex = _Prevsoundindex;
                 // Stopping first cancels any fade still running on this source, so the two new
                 // fades don't fight an old one.
                 iTween.Stop(_thissource[5].gameObject);

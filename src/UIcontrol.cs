@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
 /// In-level HUD. The static counters and saved poses are shared with other scripts and outlive a
-/// scene load, so Start resets the counters.
+/// scene load, so Start resets the counters and the save point.
 /// </summary>
 public class UIcontrol : MonoBehaviour {
 
@@ -72,6 +72,7 @@ public class UIcontrol : MonoBehaviour {
 		}
 		Targetcirclecount=Targetstutncount=0;
 		Collectedcirclecount=Collectedstuntcount=0;
+		Savepos=Vector3.zero;
 
 		Levelnumber=Menupage.Levelselected;
 

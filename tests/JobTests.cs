@@ -469,12 +469,12 @@ public class JobTests
 	{
 		Flying();
 		Assert.Equal("Track2", Get<AudioSource>("Source3").clip.name);
-		Do("drag 0 60", "wait 0.1");
+		Do("wait 1", "drag 0 60", "wait 0.1");
 		Assert.Equal("Lean", Get<AudioSource>("Source6").clip.name);
 		Assert.InRange(Get<AudioSource>("Source6").volume, 0, 0.9f);
 		Do("wait 1");
 		Assert.Equal(1, Get<AudioSource>("Source6").volume);
-		Do("release", "wait 56");
+		Do("release", "wait 55");
 		Assert.Equal("Track3", Get<AudioSource>("Source3").clip.name);
 		Do("click Pause", "click Pausehome", "wait 5", "click Settings", "wait 1", "click Mute", "click Settingsback", "wait 1",
 			"click Play", "wait 1", "click Level3", "wait 1");

@@ -12,7 +12,6 @@ public static class Play
 {
 	public static void New()
 	{
-		UIcontrol.Savepos = Vector3.zero;
 		UIcontrol.Playernumber = 4;
 		Menupage.Islevelcomplete = false;
 		Soundmanager.Ismute = false;
