@@ -143,10 +143,11 @@ public class JobTests
 	{
 		Menu();
 		Do("click Moregames", "click Leaderboard", "click Achievements", "click Play", "wait 1", "click Unlockalllevels", "click Level1", "wait 1",
-			"click Unlockallsuits", "click Freecoins", "click Nextsuit", "click Fbshare", "click Nextsuit", "click Watchvideo");
+			"click Unlockallsuits", "click Freecoins", "click Nextsuit", "click Fbshare", "click Nextsuit", "click Watchvideo",
+			"click Suitsback", "wait 1", "click Levelsback", "wait 1", "click Settings", "wait 1", "click Settingsmoregames");
 		Assert.Equal(new[] { 5, 6 }, Purchaser.Instance.Asked);
 		Assert.Equal(new[] { "ShowLeaderBoard", "ShowAcheivements" }, PlayGameServicesHandler.Instance.Received);
-		Assert.Equal(new[] { "ShowMoreGames", "ShowRewardedVideo Coins", "ShowRewardedVideo Unlock" }, AdsManager.Instance.Received.Where(r => r.StartsWith("Show")));
+		Assert.Equal(new[] { "ShowMoreGames", "ShowRewardedVideo Coins", "ShowRewardedVideo Unlock", "ShowMoreGames" }, AdsManager.Instance.Received.Where(r => r.StartsWith("Show")));
 		Assert.Equal(1, FacebookHandler.Instance.Shares);
 		Assert.Equal("10000", PlayerPrefs.GetString("Totalupgradeunlocked"));
 	}
@@ -216,7 +217,9 @@ public class JobTests
 		Do("wait " + fill * 10);
 		Assert.False(Player.Isbooster);
 		Assert.Equal(15, Get<ParticleSystem>("Aireffect").emissionRate);
-		float after = Get<Image>("Boostfill").fillAmount;
+		fill = Get<Image>("Boostfill").fillAmount;
+		Do("wait 2");
+		Assert.InRange(Get<Image>("Boostfill").fillAmount - fill, 0.02f, 0.03f);
 		Do("click Boost", "wait 0.1");
 		Assert.True(Player.Isbooster);
 	}
@@ -362,11 +365,13 @@ public class JobTests
 		Assert.Equal(1700, PlayerPrefs.GetInt("Totalcashavailable"));
 		Assert.Equal(1700, PlayGameServicesHandler.Instance.Lastscore);
 		Assert.Contains("ads: SetStatusWithDelay LevelComplete 1", said);
+		Assert.Contains("ads: ShowRewardedVideo Coins", Do("click Completefreecoins"));
+		Assert.Contains("facebook: Share", Do("click Completeshare"));
 		Do("click Next");
 		Assert.True(Active("Shareset"));
 		Assert.Equal("Share your flight for 300 coins", Text("Sharetext"));
 		Do("click Share", "wait 2.1");
-		Assert.Equal(1, FacebookHandler.Instance.Shares);
+		Assert.Equal(2, FacebookHandler.Instance.Shares);
 		Assert.Equal("true", PlayerPrefs.GetString("Isshared"));
 		Assert.Equal(2000, PlayerPrefs.GetInt("Totalcashavailable"));
 		Assert.Equal("Menu", Application.loadedLevelName);
@@ -407,7 +412,8 @@ public class JobTests
 		Assert.False(Active("Goggles"));
 		string said = Do("click Soundtrack");
 		Assert.Contains("sound Track3", said);
-		Do("click Pause", "click Exit", "click Exitno");
+		Assert.Contains("ads: ShowMoreGames", Do("click Pause", "click Pausemoregames"));
+		Do("click Exit", "click Exitno");
 		Assert.False(Active("Exitset"));
 		Do("click Exit", "click Exityes");
 		Assert.True(Player.Isstop);
