@@ -12,9 +12,7 @@ public static class Play
 {
 	public static void New()
 	{
-		UIcontrol.Playernumber = 4;
 		Menupage.Islevelcomplete = false;
-		Soundmanager.Ismute = false;
 		Ingamesoundmanger._Trackclipnumber = 0;
 		Host.Start();
 	}
