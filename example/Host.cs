@@ -23,7 +23,8 @@ public static class Host
 			if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#"))
 				continue;
 			Console.WriteLine("> " + line.Trim());
-			Run(line);
+			try { Run(line); }
+			catch (Exception e) { Console.WriteLine(e.GetType().Name + ": " + e.Message); }
 		}
 	}
 
