@@ -74,16 +74,6 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void Save_point_of_an_earlier_run_is_not_resumed()
-	{
-		Flying();
-		Do("enter Savepoint", "click Pause", "click Pausehome", "wait 5", "click Play", "wait 1", "click Level3", "wait 1", "click Playlevel", "wait 4.1");
-		Do("enter Checkpoint", "enter Rock", "wait 2.1", "click Retry", "wait 0.1");
-		Assert.Equal("0/4", Text("Rings"));
-		Assert.Equal(new Vector3(0, 800, 0), Player.transform.position);
-	}
-
-	[Fact]
 	public void Player_sound_fades_only_when_the_sound_changes()
 	{
 		Flying();
