@@ -364,6 +364,8 @@ public static class Scenes
 		flyer._Parachuteobj.transform.localScale = Vector3.zero;
 		flyer._Directionobj = Make("Direction", player);
 		flyer._fpscamview = Make("Head", player, true, 0, 0.5f, 0.5f);
+		// A rig's head bone points its up axis along the flight, so the view's 270 pitch looks ahead.
+		flyer._fpscamview.transform.localEulerAngles = new Vector3(90, 0, 0);
 		GameObject detector = Make("Crashdetector", player);
 		detector.AddComponent<Collider>().isTrigger = true;
 		detector.AddComponent<Checkcrash>()._wingref = flyer;

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Player camera. It rides in the player prefab and leaves its hierarchy at start. In view 1 it
 /// eases toward wing.obj._camobj, or the stunt camera point during a stunt, and looks at
-/// _lookobj; in view 2 it rides the first-person view.
+/// _lookobj; in view 2 it eases to the first-person view's point and rides it.
 /// </summary>
 public class Camfollow : MonoBehaviour {
 
@@ -20,7 +20,11 @@ public class Camfollow : MonoBehaviour {
 	}
 
 	void LateUpdate () {
-		if (Camviewvalue != 1 || !wing.obj) {
+		if (!wing.obj) {
+			return;
+		}
+		if (Camviewvalue != 1) {
+			transform.localPosition = Vector3.Lerp (transform.localPosition, Vector3.zero, Followspeed * Time.deltaTime);
 			return;
 		}
 		// During the intro the camera keeps its place and only turns to the player.

@@ -74,7 +74,7 @@ public class Levelcomplete : MonoBehaviour
         }
 
         // Shown as mm:ss, so 125 seconds gives "02:05".
-        _Assigntime.text = string.Format("{0:00}:{1:00}", Mathf.FloorToInt(UIcontrol._Finishedtime / 60), Mathf.Abs(UIcontrol._Finishedtime % 60));
+        _Assigntime.text = string.Format("{0:00}:{1:00}", Mathf.FloorToInt(UIcontrol._Finishedtime / 60), Mathf.FloorToInt(UIcontrol._Finishedtime % 60));
         _Assingscore.text = "" + UIcontrol._Scoretoassign;
         for (int i = 0; i < _TotalStars.Length; i++)
         {

@@ -380,6 +380,7 @@ public class wing : MonoBehaviour {
 		} else {
 			if (Boostervalue > 1)
 				Boostervalue -= 1f * Time.deltaTime;
+			Boostervalue = Mathf.Clamp (Boostervalue, 1, 1.5f);
 			Boosterincrementvalue += 0.025f;
 			Boosterincrementvalue = Mathf.Clamp (Boosterincrementvalue, 0, 100);
 			_UIcontrolobj.Boosterfillimg.fillAmount = Boosterincrementvalue / 100;
@@ -594,19 +595,20 @@ public class wing : MonoBehaviour {
 	}
 
 	void Scalewings (int wingnumber, float scalevalue) {
-		// Index 0 is the left wing, 1 the right, and 2 means both. Only elements 0 and 1 are ever
-		// scaled.
+		// Index 0 is the left wing, 1 the right, and 2 means both, of the pair that Disablewings
+		// shows for the current Playernumber.
+		int first = 2 * (UIcontrol.Playernumber - 1);
 		if (_wingobjs.Length > 0) {
 			switch (wingnumber) {
 			case 0:
-				_wingobjs [0].transform.localScale = new Vector3 (1, scalevalue, scalevalue);
+				_wingobjs [first].transform.localScale = new Vector3 (1, scalevalue, scalevalue);
 				break;
 			case 1:
-				_wingobjs [1].transform.localScale = new Vector3 (1, scalevalue, scalevalue);
+				_wingobjs [first + 1].transform.localScale = new Vector3 (1, scalevalue, scalevalue);
 				break;
 			case 2:
-				_wingobjs [0].transform.localScale = new Vector3 (1, scalevalue, scalevalue);
-				_wingobjs [1].transform.localScale = new Vector3 (1, scalevalue, scalevalue);
+				_wingobjs [first].transform.localScale = new Vector3 (1, scalevalue, scalevalue);
+				_wingobjs [first + 1].transform.localScale = new Vector3 (1, scalevalue, scalevalue);
 				break;
 			}
 		}

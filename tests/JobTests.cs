@@ -174,6 +174,8 @@ public class JobTests
 		Assert.Equal(15, Get<ParticleSystem>("Aireffect").emissionRate);
 		Assert.Equal(new[] { "Wing5", "Wing6" }, Enumerable.Range(1, 10).Select(i => "Wing" + i).Where(Active));
 		Assert.False(Player._camfollow.Isintro);
+		Do("drag -60 0", "wait 0.1");
+		Assert.Equal(new Vector3(1, 0.7f, 0.7f), Find("Wing5").transform.localScale);
 	}
 
 	[Fact]
@@ -219,6 +221,7 @@ public class JobTests
 		Assert.Equal(15, Get<ParticleSystem>("Aireffect").emissionRate);
 		fill = Get<Image>("Boostfill").fillAmount;
 		Do("wait 2");
+		Assert.Equal(1, Player.Boostervalue);
 		Assert.InRange(Get<Image>("Boostfill").fillAmount - fill, 0.02f, 0.03f);
 		Do("click Boost", "wait 0.1");
 		Assert.True(Player.Isbooster);
@@ -403,10 +406,12 @@ public class JobTests
 		Do("click Resume", "wait 0.1");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Active("Controls"));
-		Do("click Camview");
+		Do("click Camview", "wait 1");
 		Assert.Equal(2, Player._camfollow.Camviewvalue);
 		Assert.True(Active("Goggles"));
 		Assert.Same(Find("Head").transform, Find("Camera").transform.parent);
+		Near(Find("Head").transform.position, Find("Camera").transform.position);
+		Near(Player.transform.forward, Find("Camera").transform.forward);
 		Do("click Camview");
 		Assert.Null(Find("Camera").transform.parent);
 		Assert.False(Active("Goggles"));

@@ -44,10 +44,10 @@ public class RuleTests
 		Assert.Equal(5, PlayerPrefs.GetInt("Totallevelsunlocked"));
 
 		Level(3);
-		Do("wait 170");
+		Do("wait 179.7");
 		Finish(4, 1);
 		Assert.Equal(new[] { "Star1" }, new[] { "Star1", "Star2", "Star3" }.Where(Active));
-		Assert.Equal("02:50", Text("Time"));
+		Assert.Equal("02:59", Text("Time"));
 	}
 
 	[Fact]
