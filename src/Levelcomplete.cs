@@ -45,7 +45,7 @@ public class Levelcomplete : MonoBehaviour
 
         // The rate prompt is offered only when Israted reads "false" and this level appears in
         // rateLevels. The share prompt follows the same rule with Isshared and shareLevels.
-        if (PlayerPrefs.GetString(Menupage.Israted) == "false")
+        if (AdsManager.Instance && PlayerPrefs.GetString(Menupage.Israted) == "false")
         {
             for (int i = 0; i < AdsManager.Instance.rateLevels.Count; i++)
             {

@@ -81,8 +81,6 @@ public class Menupage : MonoBehaviour {
 		Levelselected=PlayerPrefs.GetInt(Totallevelsunlocked);
 		if(Islevelcomplete)
 		{
-			// Cleared so the jump to the upgrade page happens once per completed level.
-			Islevelcomplete=false;
 			Invoke("Showupgradenow",0.5f);
 
 			iTween.MoveTo(_Frame1.gameObject,iTween.Hash("y",-325,"time",0.25,"delay",0.5,"easetype","Linear","islocal",true));
@@ -106,6 +104,9 @@ public class Menupage : MonoBehaviour {
 
 	void Showupgradenow()
 	{
+		// Cleared here, not in Start, so Menucamfollow's Start sees it whichever Start runs first,
+		// and the jump to the upgrade page happens once per completed level.
+		Islevelcomplete=false;
 		_Upgradeobj.SetActive(true);
 		_Upgradeobj.GetComponent<Upgradepage>().Upgradeopen();
 		if(Menucamfollow.Obj)

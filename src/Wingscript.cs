@@ -25,7 +25,7 @@ public class Wingscript : MonoBehaviour {
 		Rot2 = Tailobj.transform.eulerAngles;
 		Rot2.x = _Horizontalvalue*10;
 		Tailobj.transform.eulerAngles = Rot2;
-		_thisobj.velocity = transform.forward * 100 * Time.deltaTime;
+		_thisobj.velocity = transform.forward * 100;
 		_thisobj.AddForce (transform.right * _Horizontalvalue*500* Time.deltaTime);
 	}
 }

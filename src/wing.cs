@@ -212,7 +212,7 @@ public class wing : MonoBehaviour {
 		Vector3 initpos = transform.position;
 		Vector3 target = initpos + transform.forward * 2;
 		iTween.MoveTo (thisobj.gameObject, iTween.Hash ("y", initpos.y + Scaleyvalue, "time", 1, "easetype", "Linear"));
-		iTween.MoveTo (thisobj.gameObject, iTween.Hash ("z", target.z , "time", 0.75, "delay", 1));
+		iTween.MoveTo (thisobj.gameObject, iTween.Hash ("x", target.x, "z", target.z , "time", 0.75, "delay", 1));
 		CancelInvoke ("Enablerigidbody");
 		Invoke ("Enablerigidbody", 1.75f);
 		Isjoystickcontrol = false;
@@ -408,7 +408,7 @@ public class wing : MonoBehaviour {
 				thisobj.velocity = _Direction * 800f * Boostervalue * Time.deltaTime;
 				Addrot.x 			   = Mathf.Clamp (Addrot.x, -25, 30);
 				Addrot.y 			   = Mathf.Clamp (Addrot.y, Initialroty-15, Initialroty+15);
-				transform.rotation =  Quaternion.Lerp (transform.rotation, Quaternion.Euler (Addrot.x, Addrot.x*2, Addrot.y), 0.5f * Time.deltaTime);
+				transform.rotation =  Quaternion.Lerp (transform.rotation, Quaternion.Euler (Addrot.x, Addrot.y, 0), 0.5f * Time.deltaTime);
 			} else if (Flycount == 1) {
 				_Direction = _Directionobj.transform.forward;
 				if (Assignspeed < Speed) {

@@ -238,6 +238,11 @@ public class JobTests
 		Assert.False(Active("Wing1"));
 		Assert.InRange(Player.thisobj.velocity.magnitude, 15.9f, 16.1f);
 		Assert.Contains("Parachute", Player._charanim.Triggers);
+		Do("drag 60 80", "wait 8", "release");
+		Vector3 turn = Player.transform.eulerAngles;
+		Assert.InRange(turn.x, 29, 30);
+		Assert.InRange(turn.y, 14, 15);
+		Assert.True(turn.z < 1 || turn.z > 359);
 		Do("key Space", "wait 0.2");
 		Assert.Equal(1, Player.Flycount);
 		Assert.Equal(Vector3.zero, Find("Canopy").transform.localScale);
@@ -550,6 +555,7 @@ public class JobTests
 		Assert.Equal(5, Find("Gliderwing").transform.eulerAngles.z, 2);
 		Assert.Equal(355, Find("Glidertail").transform.eulerAngles.x, 2);
 		Assert.True(Find("Glider").transform.position.z > glider.z);
+		Assert.Equal(100, Get<Rigidbody>("Glider").velocity.z, 2);
 	}
 
 	[Fact]
