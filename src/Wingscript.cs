@@ -14,18 +14,17 @@ public class Wingscript : MonoBehaviour {
 	}
 	
 	void Update () {
-		// The field names are swapped: _Verticalvalue holds the horizontal axis and rolls the
-		// wing, while _Horizontalvalue holds the vertical axis and pitches the tail.
-		_Verticalvalue   = _virtualjoystick.Horizontal ();
-		_Horizontalvalue = _virtualjoystick.Vertical  ();
+		// The horizontal axis rolls the wing and the vertical axis pitches the tail.
+		_Horizontalvalue = _virtualjoystick.Horizontal ();
+		_Verticalvalue   = _virtualjoystick.Vertical  ();
 		Rot1 = Wingobj.transform.eulerAngles;
-		Rot1.z = _Verticalvalue*10;
+		Rot1.z = _Horizontalvalue*10;
 		Wingobj.transform.eulerAngles = Rot1;
 
 		Rot2 = Tailobj.transform.eulerAngles;
-		Rot2.x = _Horizontalvalue*10;
+		Rot2.x = _Verticalvalue*10;
 		Tailobj.transform.eulerAngles = Rot2;
 		_thisobj.velocity = transform.forward * 100;
-		_thisobj.AddForce (transform.right * _Horizontalvalue*500* Time.deltaTime);
+		_thisobj.AddForce (transform.right * _Verticalvalue*500* Time.deltaTime);
 	}
 }

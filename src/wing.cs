@@ -260,10 +260,10 @@ public class wing : MonoBehaviour {
 		if (Flycount != 1) {
 			return;
 		}
-		// The stronger joystick axis decides the lean. The dead zone diff (0.15) applies to input
+		// The stronger joystick axis decides the lean. The dead zone (0.15) applies to input
 		// already scaled by deltaTime*25, so at 0.02 s a full deflection reads 0.5.
 		if (Mathf.Abs (_Horizontal) > Mathf.Abs (_Vertical)) {
-			if (_Horizontal < -diff) {
+			if (_Horizontal < -Deadzone) {
 				if (!_charanim.GetBool ("Leftlean")) {
 					Resetall ();
 					if (!Iscontinuenow) {
@@ -274,7 +274,7 @@ public class wing : MonoBehaviour {
 						_Ingamsoundmanger.Playersound (1);
 				}
 			}
-			if (_Horizontal > diff) {
+			if (_Horizontal > Deadzone) {
 				if (!_charanim.GetBool ("Rightlean")) {
 					Resetall ();
 					if (!Iscontinuenow) {
@@ -287,7 +287,7 @@ public class wing : MonoBehaviour {
 			}
 		} 
 		if (Mathf.Abs (_Horizontal) < Mathf.Abs (_Vertical)) {
-			if (_Vertical < -diff) {
+			if (_Vertical < -Deadzone) {
 				if (!_charanim.GetBool ("Uplean")) {
 					Resetall ();
 					_charanim.SetBool ("Uplean", true);
@@ -296,7 +296,7 @@ public class wing : MonoBehaviour {
 						_Ingamsoundmanger.Playersound (0);
 				}
 			}
-			if (_Vertical > diff) {
+			if (_Vertical > Deadzone) {
 				if (!_charanim.GetBool ("Downlean")) {
 					Resetall ();
 					_charanim.SetBool ("Downlean", true);
@@ -323,14 +323,14 @@ public class wing : MonoBehaviour {
 		// Holding Downlean pitches the direction object down by 0.5° per step up to 90°. Otherwise
 		// it eases back toward 25°. Starting from 15, it only climbs once Downlean has been used.
 		if (_charanim.GetBool ("Downlean")) {
-			if (val < 90)
-				val+=0.5f;
-			Setdirectionobj (val);
-			val1 = val;
+			if (Directionangle < 90)
+				Directionangle+=0.5f;
+			Setdirectionobj (Directionangle);
+			Downleanangle = Directionangle;
 		} else {
-			if (val > 25)
-				val-=0.5f;
-			Setdirectionobj (val);
+			if (Directionangle > 25)
+				Directionangle-=0.5f;
+			Setdirectionobj (Directionangle);
 		}
 	}
 
@@ -354,10 +354,10 @@ public class wing : MonoBehaviour {
 		_charanim.SetBool ("Continue", false);
 		Iscontinuenow = false;
 	}
-	float diff = 0.15f;
+	float Deadzone = 0.15f;
 	Vector3 Movedir = Vector3.zero;
-	float val = 15;
-	float val1 = 25;
+	float Directionangle = 15;
+	float Downleanangle = 25;
 	void Move () {
 		Parentobj.transform.position = transform.position;
 		Parentobj.transform.rotation = transform.rotation;
