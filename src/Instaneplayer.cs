@@ -9,7 +9,7 @@ public class Instaneplayer : MonoBehaviour
     {
         // Ingamesoundmanger.Start reads this static. It is set before the player is spawned here.
         _Playerpos = transform.position;
-        GameObject _obj = Instantiate(Playerprefab, transform.position, transform.rotation) as GameObject;
+        Instantiate(Playerprefab, transform.position, transform.rotation);
 
         if (GetComponent<Renderer>())
             GetComponent<Renderer>().enabled = false;

@@ -100,7 +100,7 @@ public class Levelcomplete : MonoBehaviour
         }
         if (PlayGameServicesHandler.Instance)
         {
-            PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(long.Parse(PlayerPrefs.GetInt(Menupage.Totalcashavailable).ToString()), null);
+            PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(PlayerPrefs.GetInt(Menupage.Totalcashavailable), null);
             CheckAch_Unlock();
         }
     }

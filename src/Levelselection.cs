@@ -128,23 +128,18 @@ public class Levelselection : MonoBehaviour {
 				Alllevels[i].GetComponent<Button>().enabled=false;
 				Alllocks[i].SetActive(true);
 				Allselectbtns[i].SetActive(false);
-				Color newmat=Alllevelimgs[i].color;
-				newmat=new Color(0.6f,0.6f,0.6f);
-				Alllevelimgs[i].color=newmat;
+				Alllevelimgs[i].color=new Color(0.6f,0.6f,0.6f);
 
 				Alllevels[0].GetComponent<Button>().enabled=true;
 				Alllevelimgs[0].color=new Color(1,1,1);
 			}
 
-			int g=i+1;
-			if(g<=Levelsunlocked)
+			if(i+1<=Levelsunlocked)
 			{
 				if(Alllevels[i].GetComponent<Button>())
 				{
 					Alllevels[i].GetComponent<Button>().enabled=true;
-					Color newmat=Alllevelimgs[i].color;
-					newmat=new Color(1,1,1);
-					Alllevelimgs[i].color=newmat;
+					Alllevelimgs[i].color=new Color(1,1,1);
 					Alllocks[i].SetActive(false);
 				}
 			}

@@ -44,7 +44,7 @@ public class Soundmanager : MonoBehaviour
     {
         if (Clips[0])
         {
-            _thissource[0].clip = Clips[0]; ;
+            _thissource[0].clip = Clips[0];
             _thissource[0].loop = true;
             _thissource[0].Play();
         }

@@ -199,7 +199,7 @@ public class Upgradepage : MonoBehaviour {
 	public void Unlockcharnow(int Numebertounlock)
 	{
 		char[] chars = PlayerPrefs.GetString(Menupage.Totalupgradeunlocked).ToCharArray();
-		chars[Numebertounlock]=System.Convert.ToChar("1");
+		chars[Numebertounlock]='1';
 		var myNewString = new string(chars);
 		Debug.Log ("indexchar::"+ myNewString);
 		PlayerPrefs.SetString(Menupage.Totalupgradeunlocked,myNewString);
