@@ -45,7 +45,7 @@ public class QuitPage : MonoBehaviour {
 	{
 		Quit_Page.SetActive (true);
 		
-		float a = 0.2f;
+		float Tintdelay = 0.2f;
 		// On Upgradecar the dialog blocks clicks through the static flag. On Loopscene1 it pauses
 		// time instead.
 		if(Application.loadedLevelName == "Upgradecar")
@@ -55,7 +55,7 @@ public class QuitPage : MonoBehaviour {
 		else if(Application.loadedLevelName == "Loopscene1")
 		{
 			Time.timeScale = 0f;
-			a = 0f;
+			Tintdelay = 0f;
 		} 
 		iTween.ScaleTo (Tint,iTween.Hash("x",TintScaleVal.x,"y",TintScaleVal.y,"z",TintScaleVal.z,"time",0,"ignoretimescale",true));
 		iTween.FadeTo (Tint, iTween.Hash("alpha",0.6,"time",0.5,"delay",0,"ignoretimescale",true));
@@ -66,7 +66,7 @@ public class QuitPage : MonoBehaviour {
 	public void HideQuitPage()
 	{
 		
-		float a = 0.2f;
+		float Tintdelay = 0.2f;
 		
 		
 		
@@ -81,13 +81,13 @@ public class QuitPage : MonoBehaviour {
 		else if(Application.loadedLevelName == "Loopscene1")
 		{
 			Time.timeScale = 1f;
-			a = 0f;
+			Tintdelay = 0f;
 		}  
 		
 		iTween.FadeTo (Tint, iTween.Hash("alpha",0,"time",0.5,"delay",0,"ignoretimescale",true));
 		// The tint shrinks only after the 0.5 s fade has partly played, with no delay on
 		// Loopscene1.
-		iTween.ScaleTo (Tint,iTween.Hash("x",0,"y",0,"z",0,"time",0,"delay",a,"ignoretimescale",true));
+		iTween.ScaleTo (Tint,iTween.Hash("x",0,"y",0,"z",0,"time",0,"delay",Tintdelay,"ignoretimescale",true));
 		
 		
 		Quit_Page.SetActive (false);
